@@ -146,6 +146,8 @@ public class Bounce : MonoBehaviour
 
 	void FixedUpdate()
 	{
+		accX = Input.acceleration.x;
+		accY = Input.acceleration.y;
 		// Steers only this shape's latest spawn while it is visible.
 		if (createNew && createNew.GetComponent<SpriteRenderer>().enabled)
 		{
@@ -158,7 +160,7 @@ public class Bounce : MonoBehaviour
 				createNew.GetComponent<Rigidbody2D>().velocity = new Vector2(2, 0);
 			}
 
-			if (accY < -0.1f)
+			else if (accY < -0.1f)
 			{
 				createNew.GetComponent<Rigidbody2D>().velocity = new Vector2(0f, -2f);
 			}

@@ -118,7 +118,7 @@ public class StartPosition : MonoBehaviour {
 			} else if (accX > 0.1f) {
 				blue.GetComponent<Rigidbody2D> ().velocity = new Vector2 (2, 0);
 			}
-			if (accY < -0.1f) {
+			else if (accY < -0.1f) {
 				blue.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -2);
 			} else if (accY > 0.1f) {
 				blue.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 2);
@@ -131,7 +131,7 @@ public class StartPosition : MonoBehaviour {
 			} else if (accX > 0.1f) {
 				orange.GetComponent<Rigidbody2D> ().velocity = new Vector2 (2, 0);
 			}
-			if (accY < -0.1f) {
+			else if (accY < -0.1f) {
 				orange.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -2);
 			} else if (accY > 0.1f) {
 				orange.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 2);
@@ -144,7 +144,7 @@ public class StartPosition : MonoBehaviour {
 			} else if (accX > 0.1f) {
 				red.GetComponent<Rigidbody2D> ().velocity = new Vector2 (2, 0);
 			}
-			if (accY < -0.1f) {
+			else if (accY < -0.1f) {
 				red.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -2);
 			} else if (accY > 0.1f) {
 				red.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 2);
@@ -157,7 +157,7 @@ public class StartPosition : MonoBehaviour {
 			} else if (accX > 0.1f) {
 				green.GetComponent<Rigidbody2D> ().velocity = new Vector2 (2, 0);
 			}
-			if (accY < -0.1f) {
+			else if (accY < -0.1f) {
 				green.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -2);
 			} else if (accY > 0.1f) {
 				green.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 2);
@@ -170,7 +170,7 @@ public class StartPosition : MonoBehaviour {
 			} else if (accX > 0.1f) {
 				pink.GetComponent<Rigidbody2D> ().velocity = new Vector2 (2, 0);
 			}
-			if (accY < -0.1f) {
+			else if (accY < -0.1f) {
 				pink.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -2);
 			} else if (accY > 0.1f) {
 				pink.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 2);
@@ -183,7 +183,7 @@ public class StartPosition : MonoBehaviour {
 			} else if (accX > 0.1f) {
 				yellow.GetComponent<Rigidbody2D> ().velocity = new Vector2 (2, 0);
 			}
-			if (accY < -0.1f) {
+			else if (accY < -0.1f) {
 				yellow.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -2);
 			} else if (accY > 0.1f) {
 				yellow.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 2);
