@@ -161,7 +161,8 @@ public static class Program
 		string s = Time.time.ToString("F2");
 		foreach (GameObject g in GameObject.all)
 		{
-			if (g.GetComponent<SpriteRenderer>() && g.GetComponent<SpriteRenderer>().enabled)
+			SpriteRenderer sprite = g.GetComponent<SpriteRenderer>();
+			if (sprite && sprite.enabled)
 				s += " " + g.tag + "(" + g.transform.position.x.ToString("F2") + ", " + g.transform.position.y.ToString("F2") + ")";
 		}
 		return s + " | " + GameObject.FindGameObjectWithTag("Score").GetComponent<Text>().text + " | " + over.text;

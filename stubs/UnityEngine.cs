@@ -129,8 +129,10 @@ namespace UnityEngine
 		{
 			foreach (Component c in components.ToArray())
 			{
+				if (!(c is MonoBehaviour))
+					continue;
 				MethodInfo method = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (c is MonoBehaviour && method != null)
+				if (method != null)
 					method.Invoke(c, method.GetParameters().Length == 0 ? null : new object[] { value });
 			}
 		}
