@@ -3,6 +3,7 @@ using GoogleMobileAds.Api;
 
 public class Ad : MonoBehaviour
 {
+	BannerView bannerView;
 
 	// Use this for initialization
 	void Start()
@@ -16,12 +17,17 @@ public class Ad : MonoBehaviour
 
 	}
 
+	void OnDestroy()
+	{
+		bannerView.Destroy();
+	}
+
 
 	private void RequestBanner()
 	{
 		string unitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
-		// Requested once at start; the banner reference is not kept, so nothing here destroys it.
-		BannerView bannerView = new BannerView(unitId, AdSize.Banner, AdPosition.TopRight);
+		// Requested at each start and destroyed with this object.
+		bannerView = new BannerView(unitId, AdSize.Banner, AdPosition.TopRight);
 		AdRequest request = new AdRequest.Builder()
 			.Build();
 		bannerView.LoadAd(request);

@@ -49,5 +49,10 @@ namespace GoogleMobileAds.Api
 		{
 			System.Console.WriteLine("ad: banner " + unitId + " " + size + " at " + position);
 		}
+
+		public void Destroy()
+		{
+			System.Console.WriteLine("ad: banner " + unitId + " destroyed");
+		}
 	}
 }

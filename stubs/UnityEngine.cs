@@ -343,15 +343,11 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		// Goes back and forth between 0 and length, which may be negative.
+		// Goes back and forth between 0 and length.
 		public static float PingPong(float t, float length)
 		{
-			float period = System.Math.Abs(length) * 2;
-			float r = t % period;
-			if (r < 0)
-				r += period;
-			float p = r < period / 2 ? r : period - r;
-			return length < 0 ? -p : p;
+			float r = t - (float)System.Math.Floor(t / (length * 2)) * length * 2;
+			return length - System.Math.Abs(r - length);
 		}
 	}
 

@@ -171,8 +171,8 @@ public class GameTests
 	{
 		Astronaut().GetComponent<Collider2D>().enabled = false;
 		Transform[] movers = { GameObject.FindGameObjectWithTag("BlueW").transform, GameObject.FindGameObjectWithTag("YellowW").transform, GameObject.FindGameObjectWithTag("GreenW").transform, GameObject.FindGameObjectWithTag("Wall").transform };
-		float[] low = { 1, -2.6f, 2.6f, -1.8f };
-		float[] high = { 2, -1.6f, 3.6f, 0 };
+		float[] low = { 1, -2.6f, 2.6f, 0 };
+		float[] high = { 2, -1.6f, 3.6f, 1.8f };
 		float[] min = { 9, 9, 9, 9 };
 		float[] max = { -9, -9, -9, -9 };
 		for (int f = 0; f < 250; f++)
