@@ -168,7 +168,7 @@ public class Bounce : MonoBehaviour
 			{
 				createNew.GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 2);
 			}
-			else { createNew.GetComponent<Rigidbody2D>().velocity = new Vector2(00, 0f); }
+			else { createNew.GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 0f); }
 		}
 	}
 }

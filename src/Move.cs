@@ -23,18 +23,18 @@ void FixedUpdate()
 		{
 			GetComponent<Rigidbody2D>().AddForce(new Vector2(Input.GetAxis("Horizontal") *rychlost, 0));
 		}
-		else if ((Input.GetKey(KeyCode.RightArrow)))
+		else if (Input.GetKey(KeyCode.RightArrow))
 		{
 
 			
 			GetComponent<Rigidbody2D>().AddForce(new Vector2(Input.GetAxis("Horizontal") * rychlost, 0));
 		}
-		else if ((Input.GetKey(KeyCode.UpArrow)))
+		else if (Input.GetKey(KeyCode.UpArrow))
 		{
 
 			GetComponent<Rigidbody2D>().AddForce(new Vector2(0, Input.GetAxis("Vertical") * rychlost));
 		}
-		else if ((Input.GetKey(KeyCode.DownArrow)))
+		else if (Input.GetKey(KeyCode.DownArrow))
 		{
 
 			GetComponent<Rigidbody2D>().AddForce(new Vector2(0, Input.GetAxis("Vertical") * rychlost));
