@@ -43,10 +43,10 @@ public class StartPosition : MonoBehaviour {
 			grav = Random.Range(-4, -7);
 		}
 		//povrnemo vse
-		blue.GetComponent<SpriteRenderer> ().enabled = false;
 		// All six are hidden and have no collider first, so the unused ones neither show nor
 		// block. FixedUpdate finds the active astronaut by its enabled SpriteRenderer, so exactly
 		// one may stay enabled.
+		blue.GetComponent<SpriteRenderer> ().enabled = false;
 		blue.GetComponent<Collider2D> ().enabled = false;
 		yellow.GetComponent<SpriteRenderer> ().enabled = false;
 		yellow.GetComponent<Collider2D> ().enabled = false;
